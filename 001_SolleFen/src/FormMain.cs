@@ -271,16 +271,18 @@ namespace SolleFen
                     break;
                   case MemoryBoxResult.No:
                   case MemoryBoxResult.NoAll:
-                    Marshal.FreeHGlobal((IntPtr)pics[k]);
+                    if (pics[k].GetType() == typeof(IntPtr))
+                      Marshal.FreeHGlobal((IntPtr)pics[k]);
 
-                    if (!utCfg.immSoloFronte)
+                    if (!utCfg.immSoloFronte && pics[k].GetType() == typeof(IntPtr))
                       Marshal.FreeHGlobal((IntPtr)pics[k + 1]);
 
                     nextNumRic++;
                     continue;
                   case MemoryBoxResult.Cancel:
                     for (int z = k; z < pics.Count; z++)
-                      Marshal.FreeHGlobal((IntPtr)pics[z]);
+                      if (pics[z].GetType() == typeof(IntPtr))
+                        Marshal.FreeHGlobal((IntPtr)pics[z]);
 
                     annullato = true;
                     break;
@@ -399,8 +401,8 @@ namespace SolleFen
           ricette.cmdDb.Parameters["firma_farmacia"].Value = "";
           ricette.cmdDb.Parameters["nota1"].Value = "";
           ricette.cmdDb.Parameters["nota2"].Value = "";
-          ricette.cmdDb.Parameters["mat1"].Value = "";
-          ricette.cmdDb.Parameters["mat2"].Value = "";
+          ricette.cmdDb.Parameters["MAT1"].Value = "";
+          ricette.cmdDb.Parameters["MAT2"].Value = "";
 
 
           MemoryStream m;
@@ -938,7 +940,7 @@ namespace SolleFen
               idVisualizzati.Add((long)r[1]);
               currNumRic = Convert.ToInt32(r["nric"]);
 
-              newgroup = (currNumRic / 100) + 1;
+              newgroup = ((currNumRic - 1) / 100) + 1;
               if (newgroup != currgroup)
               {
                 itemTmp = new ListViewItem("Ricette " + (newgroup * 100 - 99).ToString() + "-" + (newgroup * 100).ToString(), 0);
@@ -1134,85 +1136,85 @@ namespace SolleFen
           DataGridViewColumnCollection cols = dgvRicette.Columns;
 
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "numero";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Data Scansione";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewImageColumn();
           col.Name = "Visualizza";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           col.SortMode = DataGridViewColumnSortMode.NotSortable;
           col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewImageColumn();
           col.Name = "Rimuovi";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           col.SortMode = DataGridViewColumnSortMode.NotSortable;
           col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewImageColumn();
           col.Name = "Trasmessa";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           col.SortMode = DataGridViewColumnSortMode.NotSortable;
           col.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Codici Ricetta";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Codici Prodotti:Lotto";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Nome";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Indirizzo";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "CF : Barcode";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
 
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Prov.";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Esenzione";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Descrizione";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Data";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "N. Conf";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Sospesa";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
-          col = new DataGridViewColumn();
+          col = new DataGridViewTextBoxColumn();
           col.Name = "Data Trasm.";
           col.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
           cols.Add(col);
@@ -1470,13 +1472,14 @@ namespace SolleFen
               {
                 Image bmp;
                 MemoryStream memStr;
+                r.Read();
 
                 if (r[0].GetType() != typeof(DBNull))
                 {
                   memStr = new MemoryStream((byte[])r[0]);
                   bmp = Image.FromStream(memStr);
-                  ((System.Drawing.Bitmap)(bmp)).Save(path +
-                    @"\" + ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "F.jpg",
+                  ((System.Drawing.Bitmap)(bmp)).Save(Path.Combine(path,
+                    ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "F.jpg"),
                     ImageFormat.Jpeg);
 
                   Application.DoEvents();
@@ -1486,8 +1489,8 @@ namespace SolleFen
                 {
                   memStr = new MemoryStream((byte[])r[1]);
                   bmp = Image.FromStream(memStr);
-                  ((System.Drawing.Bitmap)(bmp)).Save(path +
-                    @"\" + ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "R.jpg",
+                  ((System.Drawing.Bitmap)(bmp)).Save(Path.Combine(path,
+                    ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "R.jpg"),
                     ImageFormat.Jpeg);
 
 
@@ -1528,6 +1531,7 @@ namespace SolleFen
 
             using (DbDataReader r = ricette.cmdDb.ExecuteReader(CommandBehavior.SingleResult))
             {
+              r.Read();
               if (r[0].GetType() != typeof(DBNull))
               {
                 memStr = new MemoryStream((byte[])r[0]);

@@ -67,8 +67,8 @@ namespace SolleFen
             {
                 // When RGB is off, these two template files must sit next to the executable.
                 // pnlRicetta_Paint draws them only in that mode.
-                ricettaRossa[0] = new Bitmap(Path.GetDirectoryName(Application.ExecutablePath) + "\\ricettaRossa.bmp");
-                ricettaRossa[1] = new Bitmap(Path.GetDirectoryName(Application.ExecutablePath) + "\\ricettaRossaRetro.bmp");
+                ricettaRossa[0] = new Bitmap(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ricettaRossa.bmp"));
+                ricettaRossa[1] = new Bitmap(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ricettaRossaRetro.bmp"));
             }
 
         }

@@ -26,7 +26,7 @@ namespace SolleFen
 			
 			// The default data folder is "Ricette" under the user's documents, and a deserialized
 			// value replaces it.
-			PosizioneDati = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\Ricette";
+			PosizioneDati = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Ricette");
 			if (!Directory.Exists(PosizioneDati))
 			{
 				Directory.CreateDirectory(PosizioneDati);
@@ -36,8 +36,9 @@ namespace SolleFen
 		public void Save()
 		{
 			XmlSerializer xs=new XmlSerializer(typeof(ZENTEFENTarCfg));
-			// The file is overwritten on every save.
-			TextWriter tw=new StreamWriter(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)+"\\ZENTEFENTarCfg.xml");
+			// The file is overwritten on every save; its folder is made when it is missing.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
+			TextWriter tw=new StreamWriter(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"ZENTEFENTarCfg.xml"));
 			xs.Serialize(tw, this);
 			tw.Close();
 		}
@@ -45,10 +46,10 @@ namespace SolleFen
 		static public ZENTEFENTarCfg Load()
 		{
 			ZENTEFENTarCfg result=null;
-			if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)+"\\ZENTEFENTarCfg.xml"))
+			if (File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"ZENTEFENTarCfg.xml")))
 			{
 				XmlSerializer xs=new XmlSerializer(typeof(ZENTEFENTarCfg));
-				TextReader tw=new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)+"\\ZENTEFENTarCfg.xml");
+				TextReader tw=new StreamReader(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"ZENTEFENTarCfg.xml"));
 				result=(ZENTEFENTarCfg)xs.Deserialize(tw);
 				tw.Close();
 				return result;

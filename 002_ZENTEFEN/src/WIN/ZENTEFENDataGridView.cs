@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace ZENTEFEN.WIN
+{
+	public class ZENTEFENDataGridView : DataGridView
+	{
+	}
+}
