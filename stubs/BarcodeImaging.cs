@@ -29,7 +29,8 @@ public static class BarcodeImaging
 				// are cleared, so that the next decodeRow finds the code to its right.
 				float carattere = (r.ResultPoints[1].X - r.ResultPoints[0].X) / (r.Text.Length + 1);
 				for (int x = 0; x < riga.Size && x <= r.ResultPoints[1].X + carattere; x++)
-					riga[x] = false;
+					if (riga[x])
+						riga.flip(x);
 			}
 			if (linea != "" && !codes.Contains(linea))
 				codes.Add(linea);

@@ -69,7 +69,16 @@ static class Banco
 			if (f != null)
 			{
 				Application.Idle -= h;
-				azione(f);
+				try
+				{
+					azione(f);
+				}
+				catch
+				{
+					// A failed check must not leave the program waiting on the window.
+					f.Close();
+					throw;
+				}
 			}
 		};
 		Application.Idle += h;
@@ -110,6 +119,18 @@ static class Banco
 			if (b.GetPixel(20 + n * 30, 20).GetBrightness() < 0.5)
 				return n;
 		return -1;
+	}
+
+	/// <summary>
+	/// Runs SQL on the program's database, the values bound as @p0, @p1, ...
+	/// </summary>
+	public static void Sql(RicetteConto rc, string sql, params object[] valori)
+	{
+		System.Data.Common.DbCommand cmd = rc.dbCnn.CreateCommand();
+		cmd.CommandText = sql;
+		for (int i = 0; i < valori.Length; i++)
+			cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@p" + i, valori[i]));
+		cmd.ExecuteNonQuery();
 	}
 
 	/// <summary>
