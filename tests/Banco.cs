@@ -100,7 +100,7 @@ static class Banco
 	/// </summary>
 	public static Bitmap Pagina(int n)
 	{
-		Bitmap b = new Bitmap(200, 260);
+		Bitmap b = new Bitmap(260, 340);
 		using (Graphics g = Graphics.FromImage(b))
 		{
 			g.Clear(Color.White);
@@ -115,7 +115,7 @@ static class Banco
 	public static int Segno(Image img)
 	{
 		Bitmap b = new Bitmap(img);
-		for (int n = 0; 10 + n * 30 < b.Width; n++)
+		for (int n = 0; 20 + n * 30 < b.Width; n++)
 			if (b.GetPixel(20 + n * 30, 20).GetBrightness() < 0.5)
 				return n;
 		return -1;

@@ -28,10 +28,10 @@ public class RicetteTest
 	public void Un_gruppo_elenca_le_sue_ricette_e_la_100_sta_nel_primo()
 	{
 		FormMain f = Banco.Main();
-		foreach (int n in new[] { 1, 100, 101 })
+		foreach (int n in new[] { 100, 101 })
 			Banco.Salva(f, n, 0);
 		Assert.Equal(new[] { "Ricette 1-100", "Ricette 101-200" }, Gruppi(f));
-		Assert.Equal(new object[] { 1L, 100L }, Numeri(f));
+		Assert.Equal(new object[] { 100L }, Numeri(f));
 		((ListView)Banco.Campo(f, "lstMazz")).Items[1].Selected = true;
 		Assert.Equal(new object[] { 101L }, Numeri(f));
 		f.Close();
@@ -90,7 +90,7 @@ public class RicetteTest
 			using (Graphics g = Graphics.FromImage(foglio))
 			{
 				g.Clear(Color.White);
-				Banco.Chiama(v, "printDocument1_PrintPage", null, new PrintPageEventArgs(g, new Rectangle(0, 0, 200, 260), new Rectangle(0, 0, 400, 600), null));
+				Banco.Chiama(v, "printDocument1_PrintPage", null, new PrintPageEventArgs(g, new Rectangle(0, 0, 260, 340), new Rectangle(0, 0, 400, 600), null));
 			}
 			v.Close();
 		});

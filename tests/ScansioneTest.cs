@@ -5,41 +5,70 @@ using System.IO;
 using System.Windows.Forms;
 using SolleFen;
 using Xunit;
+using ZENTEFEN.WIN;
 
 public class ScansioneTest
 {
-	static FormMain Scansiona(int modalita)
+	/// <summary>
+	/// Puts four pages, marked primo to primo + 3, in the scanner.
+	/// </summary>
+	static void Pagine(int primo)
 	{
 		string pagine = Banco.Nuova();
 		for (int n = 0; n < 4; n++)
-			Banco.Pagina(n).Save(Path.Combine(pagine, "p" + n + ".png"), ImageFormat.Png);
+			Banco.Pagina(primo + n).Save(Path.Combine(pagine, "p" + n + ".png"), ImageFormat.Png);
 		System.Environment.SetEnvironmentVariable("SCANNER_PAGINE", pagine);
-		FormMain f = Banco.Main(c => c.modalitaAcquisizione = modalita);
-		Banco.Rispondi(x => x is FormChiediRicetta, x => Banco.Clicca(x, "btnOK"));
+	}
+
+	static void Scansiona(FormMain f, int numero)
+	{
+		Banco.Rispondi(x => x is FormChiediRicetta, x =>
+		{
+			((NumericUpDown)Banco.Campo(x, "nudNumRic")).Value = numero;
+			Banco.Clicca(x, "btnOK");
+		});
 		Banco.Clicca(f, "btnScansione");
 		Banco.Attendi(() => f.Enabled && ((ListView)Banco.Campo(f, "lstMazz")).Items.Count == 1);
-		return f;
+	}
+
+	/// <summary>
+	/// The marks of the stored sides, prescription by prescription.
+	/// </summary>
+	static string Segni(FormMain f, string colonne)
+	{
+		DbCommand cmd = ((RicetteConto)Banco.Campo(f, "ricette")).dbCnn.CreateCommand();
+		cmd.CommandText = "SELECT nric, " + colonne + " FROM ricetta ORDER BY nric";
+		string segni = "";
+		using (DbDataReader r = cmd.ExecuteReader())
+			while (r.Read())
+				segni += r[0] + ":" + Banco.Segno(Image.FromStream(new MemoryStream((byte[])r[1]))) + Banco.Segno(Image.FromStream(new MemoryStream((byte[])r[2]))) + " ";
+		return segni;
 	}
 
 	[Theory]
-	[InlineData(0)]
-	[InlineData(4)]
-	public void Scansione_salva_fronte_e_retro_numerati(int modalita)
+	[InlineData(0, false)]
+	[InlineData(4, false)]
+	[InlineData(0, true)]
+	public void Scansione_salva_fronte_e_retro_numerati(int modalita, bool rgb)
 	{
-		FormMain f = Scansiona(modalita);
-		DbCommand cmd = ((RicetteConto)Banco.Campo(f, "ricette")).dbCnn.CreateCommand();
-		cmd.CommandText = "SELECT nric, immagine, immagineRetro FROM ricetta ORDER BY nric";
-		using (DbDataReader r = cmd.ExecuteReader())
-		{
-			for (int n = 1; n <= 2; n++)
-			{
-				Assert.True(r.Read());
-				Assert.Equal(n, System.Convert.ToInt32(r[0]));
-				Assert.Equal(n * 2 - 2, Banco.Segno(Image.FromStream(new MemoryStream((byte[])r[1]))));
-				Assert.Equal(n * 2 - 1, Banco.Segno(Image.FromStream(new MemoryStream((byte[])r[2]))));
-			}
-			Assert.False(r.Read());
-		}
+		Pagine(0);
+		FormMain f = Banco.Main(c => { c.modalitaAcquisizione = modalita; c.RGB = rgb; });
+		Scansiona(f, 1);
+		Assert.Equal("1:01 2:23 ", Segni(f, rgb ? "fronte_colore, retro_colore" : "immagine, immagineRetro"));
+		f.Close();
+	}
+
+	[Fact]
+	public void Una_ricetta_esistente_si_sovrascrive_solo_se_si_risponde_si()
+	{
+		Pagine(0);
+		FormMain f = Banco.Main(c => c.modalitaAcquisizione = 4);
+		Scansiona(f, 1);
+		Pagine(4);
+		Banco.Rispondi(x => x is MemoryBox && ((MemoryBox)x).LabelText.Contains(" 1 "), x => Banco.Clicca(x, "btnNo"));
+		Banco.Rispondi(x => x is MemoryBox && ((MemoryBox)x).LabelText.Contains(" 2 "), x => Banco.Clicca(x, "btnSi"));
+		Scansiona(f, 1);
+		Assert.Equal("1:01 2:67 ", Segni(f, "immagine, immagineRetro"));
 		f.Close();
 	}
 }
