@@ -48,6 +48,23 @@ public class LibreriaTest
 		Assert.Equal(new[] { false, false, true, true, true, true }, new[] { 0, 1, 2, 3, 4, 5 }.Select(x => r.GetPixel(x, 0).R == 255).ToArray());
 	}
 
+	[Fact]
+	public void ScanToBmp_legge_un_DIB_a_8_bit_dal_basso()
+	{
+		// 2x2 pixels, palette index 1 red: the first row stored is the bottom one.
+		byte[] dib = new byte[40 + 256 * 4 + 8];
+		BitConverter.GetBytes(40).CopyTo(dib, 0);
+		BitConverter.GetBytes(2).CopyTo(dib, 4);
+		BitConverter.GetBytes(2).CopyTo(dib, 8);
+		BitConverter.GetBytes((short)8).CopyTo(dib, 14);
+		dib[40 + 4 + 2] = 255;
+		dib[40 + 1024] = 1;
+		System.Runtime.InteropServices.GCHandle h = System.Runtime.InteropServices.GCHandle.Alloc(dib, System.Runtime.InteropServices.GCHandleType.Pinned);
+		Bitmap b = ScanToBmp.getImmagine(h.AddrOfPinnedObject());
+		h.Free();
+		Assert.Equal(new[] { Color.Red.ToArgb(), Color.Black.ToArgb() }, new[] { b.GetPixel(0, 1).ToArgb(), b.GetPixel(0, 0).ToArgb() });
+	}
+
 	[Theory]
 	[InlineData("btnSi", MemoryBoxResult.Yes)]
 	[InlineData("btnSiTutti", MemoryBoxResult.YesAll)]
