@@ -28,11 +28,9 @@ static class Pagine
 		{
 			if (Array.IndexOf(estensioni, Path.GetExtension(f).ToLowerInvariant()) < 0)
 				continue;
-			Bitmap b;
-			using (Image img = Image.FromFile(f))
-				b = new Bitmap(img);
-			Bitmap pagina = b.Clone(new Rectangle(0, 0, b.Width, b.Height), PixelFormat.Format24bppRgb);
-			b.Dispose();
+			Bitmap pagina;
+			using (Bitmap b = new Bitmap(f))
+				pagina = b.Clone(new Rectangle(0, 0, b.Width, b.Height), PixelFormat.Format24bppRgb);
 			if (!colore)
 				BiancoNero(pagina);
 			pagine.Add(pagina);
