@@ -18,6 +18,10 @@ namespace ZENTEFEN.WIN
 		/// </summary>
 		public int cmbSelezionato;
 		private CaricaComboBox carica;
+		/// <summary>
+		/// True once the shown dialog is set up: from then on a change of month reloads the combo.
+		/// </summary>
+		private bool pronto;
 
 		/// <summary>
 		/// periodoLibero would let the user choose the kind of period; the program passes false,
@@ -57,6 +61,7 @@ namespace ZENTEFEN.WIN
 		protected override void OnVisibleChanged(EventArgs e)
 		{
 			base.OnVisibleChanged(e);
+			pronto = false;
 			if (Visible)
 			{
 				numAnno.Value = DataSelez.DtInizio.Year;
@@ -64,12 +69,13 @@ namespace ZENTEFEN.WIN
 				CaricaCombo();
 				if (cmbSelezionato < cmbCombo.Items.Count)
 					cmbCombo.SelectedIndex = cmbSelezionato;
+				pronto = true;
 			}
 		}
 
 		private void mese_Changed(object sender, EventArgs e)
 		{
-			if (Visible && cmbMese.SelectedIndex >= 0)
+			if (pronto)
 				CaricaCombo();
 		}
 
