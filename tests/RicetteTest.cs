@@ -101,15 +101,20 @@ public class RicetteTest
 	}
 
 	[Fact]
-	public void Rimuovi_elimina_la_ricetta_dopo_la_conferma()
+	public void Rimuovi_sull_ultima_riga_elimina_la_ricetta_e_il_programma_resta()
 	{
 		FormMain f = Banco.Main();
 		Banco.Salva(f, 1, 0);
 		Banco.Salva(f, 2, 0);
 		Banco.Rispondi(x => x.Text == "Elimina ricetta", x => x.DialogResult = DialogResult.Yes);
-		CliccaCella(f, 3, 0);
-		((ListView)Banco.Campo(f, "lstMazz")).Items[0].Selected = true;
-		Assert.Equal(new object[] { 2L }, Numeri(f));
+		DataGridView dgv = (DataGridView)Banco.Campo(f, "dgvRicette");
+		Rectangle cella = dgv.GetCellDisplayRectangle(3, 1, false);
+		Point p = new Point(cella.X + cella.Width / 2, cella.Y + cella.Height / 2);
+		typeof(DataGridView).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+			.Invoke(dgv, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+		Banco.Attendi(() => Numeri(f).Length == 1);
+		Assert.Equal(new object[] { 1L }, Numeri(f));
+		Assert.True(f.Visible);
 		f.Close();
 	}
 }

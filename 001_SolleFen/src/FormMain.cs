@@ -1255,7 +1255,7 @@ namespace SolleFen
                 Application.DoEvents();
 
                 nextNumRic = ricette.GetNextRic();
-                aggiornaListaMazzette(true);
+                BeginInvoke(new MethodInvoker(delegate { aggiornaListaMazzette(true); }));
               }
             }
             else
