@@ -122,11 +122,11 @@ static class Banco
 	}
 
 	/// <summary>
-	/// Runs SQL on the program's database, the values bound as @p0, @p1, ...
+	/// Runs SQL on a database (the program's, or one a test makes), the values bound as @p0, @p1, ...
 	/// </summary>
-	public static void Sql(RicetteConto rc, string sql, params object[] valori)
+	public static void Sql(System.Data.Common.DbConnection cnn, string sql, params object[] valori)
 	{
-		System.Data.Common.DbCommand cmd = rc.dbCnn.CreateCommand();
+		System.Data.Common.DbCommand cmd = cnn.CreateCommand();
 		cmd.CommandText = sql;
 		for (int i = 0; i < valori.Length; i++)
 			cmd.Parameters.Add(new System.Data.SQLite.SQLiteParameter("@p" + i, valori[i]));

@@ -32,8 +32,8 @@ public class EsportaCercaTest
 		for (int n = 1; n <= 3; n++)
 			Banco.Salva(f, n, n);
 		RicetteConto rc = (RicetteConto)Banco.Campo(f, "ricette");
-		Banco.Sql(rc, "UPDATE ricetta SET cod_fiscale=@p0 WHERE nric=2", "RSSMRA80A01H501U");
-		Banco.Sql(rc, "INSERT INTO prodotto (codice_prod, ricetta, posizione) SELECT @p0, id, 0 FROM ricetta WHERE nric<>2", "012345678");
+		Banco.Sql(rc.dbCnn, "UPDATE ricetta SET cod_fiscale=@p0 WHERE nric=2", "RSSMRA80A01H501U");
+		Banco.Sql(rc.dbCnn, "INSERT INTO prodotto (codice_prod, ricetta, posizione) SELECT @p0, id, 0 FROM ricetta WHERE nric<>2", "012345678");
 		FormCerca c = new FormCerca(rc, (ZENTEFENTarCfg)Banco.Campo(f, "utCfg"), null);
 		c.Show();
 		ListBox trovate = (ListBox)Banco.Campo(c, "lstRisultati");
@@ -67,8 +67,8 @@ public class EsportaCercaTest
 		FormMain f = Banco.Main(u => u.RGB = true);
 		Banco.Salva(f, 1, 0);
 		RicetteConto rc = (RicetteConto)Banco.Campo(f, "ricette");
-		Banco.Sql(rc, "INSERT INTO prodotto (codice_prod, ricetta, posizione) SELECT @p0, id, 0 FROM ricetta", "012345678");
-		Banco.Sql(rc, "INSERT INTO prodotto (codice_prod, ricetta, posizione) SELECT @p0, id, 1 FROM ricetta", "099999999");
+		Banco.Sql(rc.dbCnn, "INSERT INTO prodotto (codice_prod, ricetta, posizione) SELECT @p0, id, 0 FROM ricetta", "012345678");
+		Banco.Sql(rc.dbCnn, "INSERT INTO prodotto (codice_prod, ricetta, posizione) SELECT @p0, id, 1 FROM ricetta", "099999999");
 		FormVRic v = new FormVRic(rc, 0, (List<long>)Banco.Campo(f, "idVisualizzati"), (ZENTEFENTarCfg)Banco.Campo(f, "utCfg"), new win_zentefen("localhost:" + s.Porta));
 		Assert.Equal(new[] { "PARACETAMOLO 500MG 20 CPR", "" }, ((analisiRicetta.barcodeData)Banco.Campo(v, "bdata")).codProd.Take(2));
 		f.Close();

@@ -16,16 +16,11 @@ public class ImportaTest
 		using (SQLiteConnection mdb = new SQLiteConnection("Data Source=" + Path.Combine(cartella, "ricette1.mdb")))
 		{
 			mdb.Open();
-			SQLiteCommand cmd = mdb.CreateCommand();
-			cmd.CommandText = "CREATE TABLE RicetteT (ID INTEGER PRIMARY KEY, TipoEsenzione TEXT, EtaAssistito INTEGER, "
+			Banco.Sql(mdb, "CREATE TABLE RicetteT (ID INTEGER PRIMARY KEY, TipoEsenzione TEXT, EtaAssistito INTEGER, "
 				+ "SessoAssistito TEXT, DataNascitaAssistito DATETIME, Anomalia TEXT, DataCompilazioneMedico DATETIME, "
 				+ "DataEvasione DATETIME, TotaleLordo SINGLE, TotaleNetto SINGLE);"
-				+ "INSERT INTO RicetteT VALUES (@id, @ese, @eta, @sesso, NULL, @an, @comp, @evas, @lordo, @netto)";
-			object[] valori = { 41, "E01", 70, "M", "", "2026-11-02", "2026-11-05", 12.5, 10.0 };
-			string[] nomi = { "@id", "@ese", "@eta", "@sesso", "@an", "@comp", "@evas", "@lordo", "@netto" };
-			for (int i = 0; i < nomi.Length; i++)
-				cmd.Parameters.AddWithValue(nomi[i], valori[i]);
-			cmd.ExecuteNonQuery();
+				+ "INSERT INTO RicetteT VALUES (@p0, @p1, @p2, @p3, NULL, @p4, @p5, @p6, @p7, @p8)",
+				41, "E01", 70, "M", "", "2026-11-02", "2026-11-05", 12.5, 10.0);
 		}
 		string nome = Path.Combine(cartella, "ric_00000001____7_00000000005");
 		Banco.Pagina(3).Save(nome + ".tif", ImageFormat.Tiff);
