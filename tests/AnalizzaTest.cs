@@ -9,7 +9,8 @@ public class AnalizzaTest
 {
 	/// <summary>
 	/// A 1200x1600 prescription: two Code 39 codes side by side in the top right strip, a
-	/// pharmacode in the first lower box, the codice fiscale printed in its box.
+	/// pharmacode in the first lower box, a shorter code in the next one, the codice fiscale
+	/// printed in its box.
 	/// </summary>
 	static Bitmap Ricetta()
 	{
@@ -27,6 +28,7 @@ public class AnalizzaTest
 			g.DrawImage(w.Write("0012345678"), 550 + mat1.Width + 20, 40);
 			w.Options.Width = 240;
 			g.DrawImage(w.Write("0CSSBG"), 20, 1060);
+			g.DrawImage(w.Write("12345"), 330, 1060);
 			g.DrawString("RSSMRA80A01H501U", new Font("DejaVu Sans", 40, GraphicsUnit.Pixel), Brushes.Black, 560, 330);
 		}
 		return b;

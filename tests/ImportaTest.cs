@@ -20,7 +20,7 @@ public class ImportaTest
 				+ "SessoAssistito TEXT, DataNascitaAssistito DATETIME, Anomalia TEXT, DataCompilazioneMedico DATETIME, "
 				+ "DataEvasione DATETIME, TotaleLordo SINGLE, TotaleNetto SINGLE);"
 				+ "INSERT INTO RicetteT VALUES (@p0, @p1, @p2, @p3, NULL, @p4, @p5, @p6, @p7, @p8)",
-				41, "E01", 70, "M", "", "2026-11-02", "2026-11-05", 12.5, 10.0);
+				41, null, 70, "M", "", "2026-11-02", "2026-11-05", 12.5, 10.0);
 		}
 		string nome = Path.Combine(cartella, "ric_00000001____7_00000000005");
 		Banco.Pagina(3).Save(nome + ".tif", ImageFormat.Tiff);
@@ -31,13 +31,13 @@ public class ImportaTest
 
 		RicetteConto rc = new RicetteConto(2026, 11, "7", ((ZENTEFENTarCfg)Banco.Campo(f, "utCfg")).PosizioneDati);
 		DbCommand q = rc.dbCnn.CreateCommand();
-		q.CommandText = "SELECT r.conto, r.nric, r.cod_fiscale, r.data, r.importo, p.codice_prod, p.codice_lotto "
+		q.CommandText = "SELECT r.conto, r.nric, r.cod_fiscale, r.data, r.importo, p.codice_prod, p.codice_lotto, r.cod_esenzione, r.sesso_assto "
 			+ "FROM ricetta r JOIN prodotto p ON p.ricetta = r.id";
 		using (DbDataReader r = q.ExecuteReader())
 		{
 			Assert.True(r.Read());
-			Assert.Equal(new object[] { "7", 5L, "RSSMRA80A01H501U", "2026/11/05", 12.5f.ToString(), "012345678", "L1" },
-				new object[] { r[0], r[1], r[2], r[3], r[4], r[5], r[6] });
+			Assert.Equal(new object[] { "7", 5L, "RSSMRA80A01H501U", "2026/11/05", 12.5f.ToString(), "012345678", "L1", "", "M" },
+				new object[] { r[0], r[1], r[2], r[3], r[4], r[5], r[6], r[7], r[8] });
 			Assert.False(r.Read());
 		}
 		f.Close();

@@ -81,7 +81,9 @@ public class RicetteTest
 		{
 			Label numero = (Label)Banco.Campo(v, "lblNumRic");
 			viste[0] = numero.Text;
+			Bitmap primo = ((Bitmap[])Banco.Campo(v, "btm"))[0];
 			Banco.Clicca(v, "btnNext");
+			Assert.Throws<ArgumentException>(() => primo.Width);
 			viste[1] = numero.Text;
 			viste[2] = ((Button)Banco.Campo(v, "btnNext")).Enabled.ToString();
 			Banco.Clicca(v, "btnPrev");

@@ -10,12 +10,12 @@ using ZENTEFEN.WIN;
 public class ScansioneTest
 {
 	/// <summary>
-	/// Puts four pages, marked primo to primo + 3, in the scanner.
+	/// Puts quante pages, marked primo to primo + quante - 1, in the scanner.
 	/// </summary>
-	static void Pagine(int primo)
+	static void Pagine(int primo, int quante = 4)
 	{
 		string pagine = Banco.Nuova();
-		for (int n = 0; n < 4; n++)
+		for (int n = 0; n < quante; n++)
 			Banco.Pagina(primo + n).Save(Path.Combine(pagine, "p" + n + ".png"), ImageFormat.Png);
 		System.Environment.SetEnvironmentVariable("SCANNER_PAGINE", pagine);
 	}
@@ -32,7 +32,7 @@ public class ScansioneTest
 	}
 
 	/// <summary>
-	/// The marks of the stored sides, prescription by prescription.
+	/// The marks of the stored sides, prescription by prescription; -1 for a side not stored.
 	/// </summary>
 	static string Segni(FormMain f, string colonne)
 	{
@@ -41,20 +41,26 @@ public class ScansioneTest
 		string segni = "";
 		using (DbDataReader r = cmd.ExecuteReader())
 			while (r.Read())
-				segni += r[0] + ":" + Banco.Segno(Image.FromStream(new MemoryStream((byte[])r[1]))) + Banco.Segno(Image.FromStream(new MemoryStream((byte[])r[2]))) + " ";
+				segni += r[0] + ":" + Segno(r[1]) + Segno(r[2]) + " ";
 		return segni;
 	}
 
-	[Theory]
-	[InlineData(0, false)]
-	[InlineData(4, false)]
-	[InlineData(0, true)]
-	public void Scansione_salva_fronte_e_retro_numerati(int modalita, bool rgb)
+	static int Segno(object lato)
 	{
-		Pagine(0);
+		return lato is byte[] ? Banco.Segno(Image.FromStream(new MemoryStream((byte[])lato))) : -1;
+	}
+
+	[Theory]
+	[InlineData(0, false, 4, "1:01 2:23 ")]
+	[InlineData(4, false, 4, "1:01 2:23 ")]
+	[InlineData(0, true, 4, "1:01 2:23 ")]
+	[InlineData(0, false, 3, "1:01 2:2-1 ")]
+	public void Scansione_salva_fronte_e_retro_numerati(int modalita, bool rgb, int fogli, string segni)
+	{
+		Pagine(0, fogli);
 		FormMain f = Banco.Main(c => { c.modalitaAcquisizione = modalita; c.RGB = rgb; });
 		Scansiona(f, 1);
-		Assert.Equal("1:01 2:23 ", Segni(f, rgb ? "fronte_colore, retro_colore" : "immagine, immagineRetro"));
+		Assert.Equal(segni, Segni(f, rgb ? "fronte_colore, retro_colore" : "immagine, immagineRetro"));
 		f.Close();
 	}
 

@@ -221,7 +221,11 @@ namespace SolleFen
 
             if (!utCfg.immSoloFronte)
             {
-              if (pics[k + 1].GetType() == typeof(IntPtr))
+              if (k + 1 >= pics.Count)
+              {
+                btms[1] = null;
+              }
+              else if (pics[k + 1].GetType() == typeof(IntPtr))
               {
                 btms[1] = ScanToBmp.getImmagine((IntPtr)pics[k + 1]);
               }
@@ -274,7 +278,7 @@ namespace SolleFen
                     if (pics[k].GetType() == typeof(IntPtr))
                       Marshal.FreeHGlobal((IntPtr)pics[k]);
 
-                    if (!utCfg.immSoloFronte && pics[k].GetType() == typeof(IntPtr))
+                    if (!utCfg.immSoloFronte && k + 1 < pics.Count && pics[k].GetType() == typeof(IntPtr))
                       Marshal.FreeHGlobal((IntPtr)pics[k + 1]);
 
                     nextNumRic++;
@@ -303,7 +307,7 @@ namespace SolleFen
 
             if (!utCfg.immSoloFronte)
             {
-              if (pics[k].GetType() == typeof(IntPtr))
+              if (k + 1 < pics.Count && pics[k].GetType() == typeof(IntPtr))
                 Marshal.FreeHGlobal((IntPtr)pics[k + 1]);
             }
 
@@ -412,7 +416,7 @@ namespace SolleFen
             {
               m = new MemoryStream();
               tmpBtm[0].Save(m, ImageFormat.Tiff);
-              ricette.cmdDb.Parameters["immagine"].Value = m.GetBuffer();
+              ricette.cmdDb.Parameters["immagine"].Value = m.ToArray();
               m.Close();
             }
             if (!utCfg.immSoloFronte)
@@ -421,7 +425,7 @@ namespace SolleFen
               {
                 m = new MemoryStream();
                 tmpBtm[1].Save(m, ImageFormat.Tiff);
-                ricette.cmdDb.Parameters["immagineRetro"].Value = m.GetBuffer();
+                ricette.cmdDb.Parameters["immagineRetro"].Value = m.ToArray();
                 m.Close();
               }
             }
@@ -433,7 +437,7 @@ namespace SolleFen
             {
               m = new MemoryStream();
               tmpBtm[0].Save(m, ImageFormat.Jpeg);
-              ricette.cmdDb.Parameters["fronte_colore"].Value = m.GetBuffer();
+              ricette.cmdDb.Parameters["fronte_colore"].Value = m.ToArray();
               m.Close();
             }
             if (!utCfg.immSoloFronte)
@@ -442,7 +446,7 @@ namespace SolleFen
               {
                 m = new MemoryStream();
                 tmpBtm[1].Save(m, ImageFormat.Jpeg);
-                ricette.cmdDb.Parameters["retro_colore"].Value = m.GetBuffer();
+                ricette.cmdDb.Parameters["retro_colore"].Value = m.ToArray();
                 m.Close();
               }
             }
@@ -519,9 +523,9 @@ namespace SolleFen
                     {
                       if (v.Read())
                       {
-                        ricette.cmdDb.Parameters["cod_esenzione"].Value = ((string)v["TipoEsenzione"]);
+                        ricette.cmdDb.Parameters["cod_esenzione"].Value = v["TipoEsenzione"].ToString();
                         ricette.cmdDb.Parameters["eta_assto"].Value = v["EtaAssistito"].ToString();
-                        ricette.cmdDb.Parameters["sesso_assto"].Value = (string)v["SessoAssistito"];
+                        ricette.cmdDb.Parameters["sesso_assto"].Value = v["SessoAssistito"].ToString();
 
 
                         if (v["DataNascitaAssistito"].GetType() != typeof(DBNull))
@@ -1481,6 +1485,7 @@ namespace SolleFen
                   ((System.Drawing.Bitmap)(bmp)).Save(Path.Combine(path,
                     ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "F.jpg"),
                     ImageFormat.Jpeg);
+                  bmp.Dispose();
 
                   Application.DoEvents();
                 }
@@ -1492,6 +1497,7 @@ namespace SolleFen
                   ((System.Drawing.Bitmap)(bmp)).Save(Path.Combine(path,
                     ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "R.jpg"),
                     ImageFormat.Jpeg);
+                  bmp.Dispose();
 
 
                   Application.DoEvents();
@@ -1584,6 +1590,7 @@ namespace SolleFen
                   cmdDb.ExecuteNonQuery();
 
                 }
+                btm.Dispose();
               }
             }
           }

@@ -111,6 +111,9 @@ namespace SolleFen
                 MemoryStream ms;
                 if (dr.Read())
                 {
+                    // The previous prescription's bitmaps are released before they are replaced.
+                    if (btm[0] != null) btm[0].Dispose();
+                    if (btm[1] != null) btm[1].Dispose();
                     if (dr[0].GetType() != typeof(DBNull))
                     {
                         ms = new MemoryStream((byte[])dr[0]);
@@ -279,11 +282,14 @@ namespace SolleFen
         {
             // The font scales with the panel height. At a height of 515, 0.03 gives about 15.5
             // points.
-            Font fa = new Font("Arial", dim_font * pnlRicetta.Size.Height, FontStyle.Bold);
-            // The half-transparent white box (alpha 100) keeps the text readable over the scan
-            // without hiding it.
-            f.FillRectangle(new SolidBrush(Color.FromArgb(100, Color.White)), new RectangleF(new PointF(val_width * pnlRicetta.Size.Width, val_height * pnlRicetta.Size.Height), new SizeF(end_width * pnlRicetta.Size.Width, end_height * pnlRicetta.Size.Height)));
-            f.DrawString(text, fa, new SolidBrush(color), new RectangleF(new PointF(val_width * pnlRicetta.Size.Width, val_height * pnlRicetta.Size.Height), new SizeF(end_width * pnlRicetta.Size.Width, end_height * pnlRicetta.Size.Height)));
+            using (Font fa = new Font("Arial", dim_font * pnlRicetta.Size.Height, FontStyle.Bold))
+            using (SolidBrush sfondo = new SolidBrush(Color.FromArgb(100, Color.White)), pennello = new SolidBrush(color))
+            {
+                // The half-transparent white box (alpha 100) keeps the text readable over the scan
+                // without hiding it.
+                f.FillRectangle(sfondo, new RectangleF(new PointF(val_width * pnlRicetta.Size.Width, val_height * pnlRicetta.Size.Height), new SizeF(end_width * pnlRicetta.Size.Width, end_height * pnlRicetta.Size.Height)));
+                f.DrawString(text, fa, pennello, new RectangleF(new PointF(val_width * pnlRicetta.Size.Width, val_height * pnlRicetta.Size.Height), new SizeF(end_width * pnlRicetta.Size.Width, end_height * pnlRicetta.Size.Height)));
+            }
 
         }
 

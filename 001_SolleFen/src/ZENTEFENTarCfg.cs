@@ -49,9 +49,10 @@ namespace SolleFen
 			if (File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"ZENTEFENTarCfg.xml")))
 			{
 				XmlSerializer xs=new XmlSerializer(typeof(ZENTEFENTarCfg));
-				TextReader tw=new StreamReader(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"ZENTEFENTarCfg.xml"));
-				result=(ZENTEFENTarCfg)xs.Deserialize(tw);
-				tw.Close();
+				using (TextReader tw=new StreamReader(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"ZENTEFENTarCfg.xml")))
+				{
+					result=(ZENTEFENTarCfg)xs.Deserialize(tw);
+				}
 				return result;
 			}
 			else

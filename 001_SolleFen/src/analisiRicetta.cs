@@ -106,6 +106,7 @@ namespace SolleFen
 					result.mat1= BarCode;
 				}
 			}
+			subRic.Dispose();
 
 			finish = DateTime.Now;
 			elapsed = finish.Subtract(start);
@@ -140,12 +141,11 @@ namespace SolleFen
 
 					foreach (string s in code39list)
 					{
-						// && binds tighter than ||, so in mode 1 every decoded string is accepted.
-						// Otherwise only "*XXXXXXX*" (8 chars) passes. When a box yields several,
-						// the last one wins.
-						if(s.EndsWith("*") && s.StartsWith("*") && s.Length==8 || algoritmo==1)                    
+						// Only a starred code of 6 symbols, "*XXXXXX*" (8 chars), passes; in mode 1 the
+						// stars may also be missing. When a box yields several, the last one wins.
+						if(s.EndsWith("*") && s.StartsWith("*") && s.Length==8 || algoritmo==1 && s.Trim('*').Length==6)                    
 						{
-							result.codProd[i*2+k]=ZENTEFEN.util.Minsan10(s.Substring(1,7));													   
+							result.codProd[i*2+k]=ZENTEFEN.util.Minsan10(s.Trim('*'));													   
 						}                    
 					}
 					// Offset flips once per row, so after the two rows of a column it is back to 0
@@ -182,6 +182,7 @@ namespace SolleFen
 			new Rectangle(new Point(0, 0), new Size((int)(img.Width * 0.461538f), (int)(img.Height * 0.1f))));
 			
 			string r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 			result.nome = togliCaratteri(lettere,r);
 
 
@@ -190,6 +191,7 @@ namespace SolleFen
 			subRic=ZENTEFEN.win_util.CropBitmap(img,
 			new Rectangle(new Point(0,(int)(img.Height * 0.1f)), new Size((int)(img.Width * 0.461538f), (int)(img.Height * 0.1f))));
 			r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 
 			result.indirizzo = togliCaratteri(lettere + numeri, r);
 
@@ -199,6 +201,7 @@ namespace SolleFen
 			subRic=ZENTEFEN.win_util.CropBitmap(img,
 					new Rectangle(new Point((int)(img.Width * 0.45282f),(int)(img.Height * 0.20000f)), new Size((int)(img.Width * 0.50718f), (int)(img.Height * 0.051282f))));
 			r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 			result.codiceFiscale = togliCaratteri(lettere + numeri, r);
 
 
@@ -207,6 +210,7 @@ namespace SolleFen
 			outFileName=firstName+".txt";
 			subRic=ZENTEFEN.win_util.CropBitmap(img,new Rectangle(new Point((int)(img.Width * 0.076923f),(int)(img.Height *0.266666f)), new Size((int)(img.Width * 0.179487f), (int)(img.Height * 0.066666f))));
 			r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 			result.codiceEsenzione = togliCaratteri(numeri, r);
 
 
@@ -215,6 +219,7 @@ namespace SolleFen
 			subRic=ZENTEFEN.win_util.CropBitmap(img,
 				new Rectangle(new Point((int)(img.Width *0.528461f),(int)(img.Height *0.266666f)), new Size((int)(img.Width * 0.086666f), (int)(img.Height * 0.066666f))));
 			r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 			result.provincia = togliCaratteri(lettere, r);
 
 
@@ -223,6 +228,7 @@ namespace SolleFen
 			subRic=ZENTEFEN.win_util.CropBitmap(img,
 				new Rectangle(new Point((int)(img.Width * 0.056923f),(int)(img.Height *0.573333f)), new Size((int)(img.Width * 0.122564f), (int)(img.Height * 0.055666f))));
 			r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 
 			result.numeroConfezioni = togliCaratteri(numeri, r);
 
@@ -232,6 +238,7 @@ namespace SolleFen
 			subRic=ZENTEFEN.win_util.CropBitmap(img,
 				new Rectangle(new Point((int)(img.Width * 0.46282f),(int)(img.Height * 0.573333f)), new Size((int)(img.Width * 0.240128f), (int)(img.Height * 0.055666f)))); 
 			r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 
 			result.dataMedico = togliCaratteri(numeri, r);
 
@@ -240,6 +247,7 @@ namespace SolleFen
 			subRic=ZENTEFEN.win_util.CropBitmap(img,
 				new Rectangle(new Point(0,(int)(img.Height *0.333333f)), new Size((int)(img.Width * 0.71790000f), (int)(img.Height * 0.25333333f))));
 			r=readTesseract(subRic,firstName,outFileName);
+			subRic.Dispose();
 			
 			result.descrizione = togliCaratteri(numeri+lettere, r);
 
@@ -299,12 +307,18 @@ namespace SolleFen
 		private static string readTesseract(Bitmap btm, string filename, string outFilename)
 		{
 			btm.Save(filename,System.Drawing.Imaging.ImageFormat.Bmp);
-			Process automatic_read=Process.Start("tesseract.exe",filename+" "+filename+" -l ita");
-			automatic_read.WaitForExit();
-			string outValue=File.ReadAllText(outFilename);
-			File.Delete(filename);
-			File.Delete(outFilename);
-			return outValue;
+			try
+			{
+				using (Process automatic_read=Process.Start("tesseract.exe",filename+" "+filename+" -l ita"))
+					automatic_read.WaitForExit();
+				string outValue=File.ReadAllText(outFilename);
+				File.Delete(outFilename);
+				return outValue;
+			}
+			finally
+			{
+				File.Delete(filename);
+			}
 		}
 
 		/// <summary>
