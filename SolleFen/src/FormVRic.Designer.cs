@@ -137,7 +137,7 @@ namespace SolleFen
             this.btnFronte.Text = "Fronte";
             this.btnFronte.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.btnFronte.UseVisualStyleBackColor = true;
-            this.btnFronte.Click += new System.EventHandler(this.button1_Click);
+            this.btnFronte.Click += new System.EventHandler(this.btnFronte_Click);
             // 
             // btnExit
             // 

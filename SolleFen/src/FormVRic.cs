@@ -293,7 +293,7 @@ namespace SolleFen
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnFronte_Click(object sender, EventArgs e)
         {
             WaitCursor.Wait();
             paginaCorrente = 0;
@@ -366,7 +366,7 @@ namespace SolleFen
             }
             else if (e.KeyCode == Keys.Up)
             {
-                button1_Click(null, null);
+                btnFronte_Click(null, null);
             }
             else if (e.KeyCode == Keys.Down)
             {
