@@ -48,8 +48,8 @@ namespace SolleFen
         private System.Windows.Forms.ToolStripStatusLabel lblProgress;
         private System.Windows.Forms.ToolStripStatusLabel imgSaving;
         protected System.Windows.Forms.Button btnConti;
-        protected System.Windows.Forms.Button button2;
-        protected System.Windows.Forms.Button button1;
+        protected System.Windows.Forms.Button btnRicezione;
+        protected System.Windows.Forms.Button btnRiepilogoInvii;
         protected System.Windows.Forms.Button btnImporta;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         protected System.Windows.Forms.Button btnAnalizza;
@@ -1647,8 +1647,8 @@ namespace SolleFen
         this.btnCerca = new System.Windows.Forms.Button();
         this.btnAnalizza = new System.Windows.Forms.Button();
         this.btnImporta = new System.Windows.Forms.Button();
-        this.button2 = new System.Windows.Forms.Button();
-        this.button1 = new System.Windows.Forms.Button();
+        this.btnRicezione = new System.Windows.Forms.Button();
+        this.btnRiepilogoInvii = new System.Windows.Forms.Button();
         this.btnInvia = new System.Windows.Forms.Button();
         this.btnSelect = new System.Windows.Forms.Button();
         this.btnScansione = new System.Windows.Forms.Button();
@@ -1772,8 +1772,8 @@ namespace SolleFen
         this.pnlOp.Controls.Add(this.btnCerca);
         this.pnlOp.Controls.Add(this.btnAnalizza);
         this.pnlOp.Controls.Add(this.btnImporta);
-        this.pnlOp.Controls.Add(this.button2);
-        this.pnlOp.Controls.Add(this.button1);
+        this.pnlOp.Controls.Add(this.btnRicezione);
+        this.pnlOp.Controls.Add(this.btnRiepilogoInvii);
         this.pnlOp.Controls.Add(this.btnConti);
         this.pnlOp.Controls.Add(this.btnInvia);
         this.pnlOp.Controls.Add(this.btnImpostazionePeriodo);
@@ -1907,30 +1907,30 @@ namespace SolleFen
         this.btnImporta.UseVisualStyleBackColor = true;
         this.btnImporta.Click += new System.EventHandler(this.btnImporta_Click);
         // 
-        // button2
+        // btnRicezione
         // 
-        this.button2.Enabled = false;
-        this.button2.Image = global::SolleFen.Properties.Resources.filldo1;
-        this.button2.Location = new System.Drawing.Point(9, 184);
-        this.button2.Name = "button2";
-        this.button2.Size = new System.Drawing.Size(90, 37);
-        this.button2.TabIndex = 43;
-        this.button2.Text = "Ricezione";
-        this.button2.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-        this.button2.UseVisualStyleBackColor = true;
+        this.btnRicezione.Enabled = false;
+        this.btnRicezione.Image = global::SolleFen.Properties.Resources.filldo1;
+        this.btnRicezione.Location = new System.Drawing.Point(9, 184);
+        this.btnRicezione.Name = "btnRicezione";
+        this.btnRicezione.Size = new System.Drawing.Size(90, 37);
+        this.btnRicezione.TabIndex = 43;
+        this.btnRicezione.Text = "Ricezione";
+        this.btnRicezione.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+        this.btnRicezione.UseVisualStyleBackColor = true;
 
         // 
-        // button1
+        // btnRiepilogoInvii
         // 
-        this.button1.Enabled = false;
-        this.button1.Image = global::SolleFen.Properties.Resources.addres1;
-        this.button1.Location = new System.Drawing.Point(9, 141);
-        this.button1.Name = "button1";
-        this.button1.Size = new System.Drawing.Size(90, 37);
-        this.button1.TabIndex = 42;
-        this.button1.Text = "Riepilogo invii";
-        this.button1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-        this.button1.UseVisualStyleBackColor = true;
+        this.btnRiepilogoInvii.Enabled = false;
+        this.btnRiepilogoInvii.Image = global::SolleFen.Properties.Resources.addres1;
+        this.btnRiepilogoInvii.Location = new System.Drawing.Point(9, 141);
+        this.btnRiepilogoInvii.Name = "btnRiepilogoInvii";
+        this.btnRiepilogoInvii.Size = new System.Drawing.Size(90, 37);
+        this.btnRiepilogoInvii.TabIndex = 42;
+        this.btnRiepilogoInvii.Text = "Riepilogo invii";
+        this.btnRiepilogoInvii.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+        this.btnRiepilogoInvii.UseVisualStyleBackColor = true;
 
         // 
         // btnInvia
