@@ -331,7 +331,7 @@ namespace SolleFen
 
         }
 
-        private void inserisciRicetta(Bitmap[] tmpBtm, int p, RicetteConto ricette, bool sovrascrivi)
+        private void inserisciRicetta(Bitmap[] tmpBtm, int numRic, RicetteConto ricette, bool sovrascrivi)
         {
           ricette.cmdDb.CommandText = "INSERT " +(sovrascrivi ? " OR REPLACE " : "")+"INTO ricetta (" + RicetteConto.struRic[0];
 
@@ -356,7 +356,7 @@ namespace SolleFen
           ricette.cmdDb.Parameters["mese"].Value = ricette.mese;
           ricette.cmdDb.Parameters["anno"].Value = ricette.anno;
           ricette.cmdDb.Parameters["usl_assto"].Value = "";
-          ricette.cmdDb.Parameters["nric"].Value = p;
+          ricette.cmdDb.Parameters["nric"].Value = numRic;
           ricette.cmdDb.Parameters["conto"].Value = ricette.conto;
           ricette.cmdDb.Parameters["data"].Value = "";
           ricette.cmdDb.Parameters["importo"].Value = "";
@@ -474,7 +474,7 @@ namespace SolleFen
             ricette.cmdDb.Parameters[p].Value = null;
         }
 
-        private void inserisciRicetta(byte[] fronte, byte[] retro, int p, RicetteConto ricette, string fileXml, OleDbCommand mdbCommand)
+        private void inserisciRicetta(byte[] fronte, byte[] retro, int numRic, RicetteConto ricette, string fileXml, OleDbCommand mdbCommand)
         {
             ricette.cmdDb.CommandText = "INSERT OR REPLACE INTO ricetta (" + RicetteConto.struRic[0];
 
@@ -655,7 +655,7 @@ namespace SolleFen
           ricette.cmdDb.Parameters["dataScansione"].Value = DateTime.Now.ToString("s");
           ricette.cmdDb.Parameters["mese"].Value = ricette.mese;
           ricette.cmdDb.Parameters["anno"].Value = ricette.anno;
-          ricette.cmdDb.Parameters["nric"].Value = p;
+          ricette.cmdDb.Parameters["nric"].Value = numRic;
           ricette.cmdDb.Parameters["conto"].Value = ricette.conto;
           ricette.cmdDb.Parameters["importo_ticket"].Value = "";
           ricette.cmdDb.Parameters["quota_ric"].Value = "";
@@ -1292,11 +1292,11 @@ namespace SolleFen
           return 0;
         }
 
-        private int trovaId(List<long> idVisualizzati, long p)
+        private int trovaId(List<long> idVisualizzati, long id)
         {
           for (int i = 0; i < idVisualizzati.Count; i++)
           {
-            if (idVisualizzati[i] == p)
+            if (idVisualizzati[i] == id)
               return i;
           }
           return 0;
