@@ -89,7 +89,6 @@ namespace SolleFen
       RicetteConto rc = new RicetteConto(dt.Year, dt.Month, "", utCfg.PosizioneDati);
       DbCommand cmd = rc.dbCnn.CreateCommand();
       List<string> l = new List<string>();
-      DateTime dNow = DateTime.Now;
 
       cmd.CommandText = @"SELECT nome, conto.descrizione FROM conto where nome not in (SELECT ricetta.conto FROM ricetta " +
         " GROUP BY conto) UNION SELECT conto,conto.descrizione FROM ricetta left join conto " +
@@ -190,10 +189,8 @@ namespace SolleFen
         {
           ZENTEFEN.WIN.WaitCursor.Wait();
 
-          Bitmap[] tmpBtms = new Bitmap[pics.Count];
-
           toolStripProgressBar1.Style = ProgressBarStyle.Blocks;
-          toolStripProgressBar1.Maximum = tmpBtms.Length;
+          toolStripProgressBar1.Maximum = pics.Count;
           toolStripProgressBar1.Value = 0;
           toolStripProgressBar1.Visible = true;
 
@@ -532,10 +529,10 @@ namespace SolleFen
                           ricette.cmdDb.Parameters["data_nascita_assto"].Value = ((DateTime)v["DataNascitaAssistito"]).ToString("s");
 
                         ricette.cmdDb.Parameters["anomalia"].Value = v["Anomalia"].ToString();
-                        ricette.cmdDb.Parameters["data_comp"].Value = ((((DateTime)v["DataCompilazioneMedico"]).Year)) + "/" + ((((DateTime)v["DataCompilazioneMedico"]).Month)).ToString("00") + "/" + ((((DateTime)v["DataCompilazioneMedico"]).Day)).ToString("00");
-                        ricette.cmdDb.Parameters["data"].Value = ((((DateTime)v["DataEvasione"]).Year)) + "/" + ((((DateTime)v["DataEvasione"]).Month)).ToString("00") + "/" + ((((DateTime)v["DataEvasione"]).Day)).ToString("00");
-                        ricette.cmdDb.Parameters["importo"].Value = (((float)v["TotaleLordo"])).ToString();
-                        ricette.cmdDb.Parameters["totale_netto"].Value = (((float)v["TotaleNetto"])).ToString();
+                        ricette.cmdDb.Parameters["data_comp"].Value = ((DateTime)v["DataCompilazioneMedico"]).Year + "/" + ((DateTime)v["DataCompilazioneMedico"]).Month.ToString("00") + "/" + ((DateTime)v["DataCompilazioneMedico"]).Day.ToString("00");
+                        ricette.cmdDb.Parameters["data"].Value = ((DateTime)v["DataEvasione"]).Year + "/" + ((DateTime)v["DataEvasione"]).Month.ToString("00") + "/" + ((DateTime)v["DataEvasione"]).Day.ToString("00");
+                        ricette.cmdDb.Parameters["importo"].Value = ((float)v["TotaleLordo"]).ToString();
+                        ricette.cmdDb.Parameters["totale_netto"].Value = ((float)v["TotaleNetto"]).ToString();
 
                       }
                     }
@@ -917,7 +914,6 @@ namespace SolleFen
           if (lstMazz.SelectedIndices.Count > 0)
             sel = lstMazz.SelectedIndices[0];
 
-          DateTime dNow = DateTime.Now;
           DbCommand cmd = ricette.dbCnn.CreateCommand();
 
           cmd.Parameters.Add(new SQLiteParameter("nric"));
@@ -1020,8 +1016,6 @@ namespace SolleFen
 
             int numRic = (int)this.lstMazz.SelectedItems[0].Tag;
             DbCommand cmd1 = this.ricette.dbCnn.CreateCommand();
-
-            DateTime dNow = DateTime.Now;
 
             DbCommand cmdDet = ricette.dbCnn.CreateCommand();
             cmdDet.Parameters.Add(new SQLiteParameter("id"));
@@ -1388,7 +1382,6 @@ namespace SolleFen
 
           int anno = Convert.ToInt32(Path.GetFileName(path).Substring(0, 4));
           int mese = Convert.ToInt32(Path.GetFileName(path).Substring(4, 2));
-          string conto;
 
           RicetteConto rc = new RicetteConto(anno, mese, "", utCfg.PosizioneDati);
 
@@ -1482,7 +1475,7 @@ namespace SolleFen
                 {
                   memStr = new MemoryStream((byte[])r[0]);
                   bmp = Image.FromStream(memStr);
-                  ((System.Drawing.Bitmap)(bmp)).Save(Path.Combine(path,
+                  bmp.Save(Path.Combine(path,
                     ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "F.jpg"),
                     ImageFormat.Jpeg);
                   bmp.Dispose();
@@ -1494,7 +1487,7 @@ namespace SolleFen
                 {
                   memStr = new MemoryStream((byte[])r[1]);
                   bmp = Image.FromStream(memStr);
-                  ((System.Drawing.Bitmap)(bmp)).Save(Path.Combine(path,
+                  bmp.Save(Path.Combine(path,
                     ricette.anno.ToString() + ricette.mese.ToString("00") + "_" + ricette.conto + "_" + (i + 1).ToString("000000") + "R.jpg"),
                     ImageFormat.Jpeg);
                   bmp.Dispose();

@@ -172,12 +172,12 @@ namespace SolleFen
                         {
                             if (cn != null)
                             {
-                                if (((zentefen)cn).Cerca((string)prod[0], 0))
+                                if (cn.Cerca((string)prod[0], 0))
                                 {
                                     // The posizione column is used directly as the slot index, so
                                     // it must be 0..5 to match the 2×3 grid drawn in
                                     // pnlRicetta_Paint.
-                                    bdata.codProd[(Int64)prod[1]] = ((zentefen)cn).arc.descr;
+                                    bdata.codProd[(Int64)prod[1]] = cn.arc.descr;
                                 }
                             }
                             else
@@ -396,7 +396,7 @@ namespace SolleFen
             // Only the scan of the current side is printed, without the template or the overlay.
             // It fills the margin width, and the height keeps the aspect ratio: a 1300×1000 image
             // in a 650-wide margin prints 500 high.
-            e.Graphics.DrawImage(btm[paginaCorrente], new RectangleF(new PointF(e.MarginBounds.X, e.MarginBounds.Y), new SizeF(e.MarginBounds.Width, (float)e.MarginBounds.Width / (float)btm[paginaCorrente].Width * (float)btm[paginaCorrente].Height)));
+            e.Graphics.DrawImage(btm[paginaCorrente], new RectangleF(new PointF(e.MarginBounds.X, e.MarginBounds.Y), new SizeF(e.MarginBounds.Width, (float)e.MarginBounds.Width / btm[paginaCorrente].Width * btm[paginaCorrente].Height)));
         }
     }
 }

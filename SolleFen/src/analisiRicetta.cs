@@ -46,19 +46,13 @@ namespace SolleFen
 
 		static public barcodeData EstraiBarcode(Bitmap img, int algoritmo)
 		{
-			DateTime start,finish;
-
 			barcodeData result=new barcodeData();
-			start=DateTime.Now;
 			String BarCode;
 			string[] splitCodici;
 
 			ArrayList code39list=new ArrayList();
 			Bitmap subRic;
-			finish = DateTime.Now;
-			TimeSpan elapsed = finish.Subtract(start);
 
-			start = DateTime.Now;
 			// Barcode strip is the right 55% of the width and the top 13% of the height; for a
 			// 1000x1500 scan that is x=450, width 550, height 195.
 			subRic=ZENTEFEN.win_util.CropBitmap(img,
@@ -108,10 +102,6 @@ namespace SolleFen
 			}
 			subRic.Dispose();
 
-			finish = DateTime.Now;
-			elapsed = finish.Subtract(start);
-
-			start = DateTime.Now;
 			// Every slot starts as "" so that a box with no readable code leaves an empty string,
 			// not null.
 			for (int k1 = 0; k1 < 6; k1++)
@@ -154,19 +144,11 @@ namespace SolleFen
 					subRic.Dispose();
 				}
 			}
-			finish = DateTime.Now;
-			elapsed = finish.Subtract(start);
-
-			start = DateTime.Now;
-
-			finish = DateTime.Now;
-			elapsed = finish.Subtract(start);
 			return result;
 		}
 
 		static public textData EstraiTesti(Bitmap img)
 		{
-			DateTime start = DateTime.Now, finish;
 			textData result = new textData();
 			string numeri="0123456789";
 			string lettere="qwertyuiopasdfghjklzxcvbnm QWERTYUIOPASDFGHJKLZXCVBNM";
@@ -251,10 +233,6 @@ namespace SolleFen
 			
 			result.descrizione = togliCaratteri(numeri+lettere, r);
 
-
-
-			finish = DateTime.Now;
-			TimeSpan elapsed = finish.Subtract(start);
 
 			return result;
 

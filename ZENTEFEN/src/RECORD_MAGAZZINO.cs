@@ -161,15 +161,15 @@ namespace ZENTEFEN
 		/// back, so 86400 reads as 2 January 1970 00:00. The setter drops fractional seconds
 		/// through the cast, and the DateTime comes back with unspecified Kind.
 		/// </summary>
-		public DateTime dtcarica { get { DateTime c = new DateTime(1970, 1, 1, 0, 0, 0, 0); return c.AddSeconds((double)m._dtcarica); } set { TimeSpan s = value - new DateTime(1970, 1, 1); m._dtcarica = (UInt32)s.TotalSeconds; } }
+		public DateTime dtcarica { get { DateTime c = new DateTime(1970, 1, 1, 0, 0, 0, 0); return c.AddSeconds(m._dtcarica); } set { TimeSpan s = value - new DateTime(1970, 1, 1); m._dtcarica = (UInt32)s.TotalSeconds; } }
 		/// <summary>
 		/// Same seconds-since-1970 encoding as dtcarica.
 		/// </summary>
-		public DateTime dtvend { get { DateTime c = new DateTime(1970, 1, 1, 0, 0, 0, 0); return c.AddSeconds((double)m._dtvend); } set { TimeSpan s = value - new DateTime(1970, 1, 1); m._dtvend = (UInt32)s.TotalSeconds; } }
+		public DateTime dtvend { get { DateTime c = new DateTime(1970, 1, 1, 0, 0, 0, 0); return c.AddSeconds(m._dtvend); } set { TimeSpan s = value - new DateTime(1970, 1, 1); m._dtvend = (UInt32)s.TotalSeconds; } }
 		/// <summary>
 		/// Same seconds-since-1970 encoding as dtcarica.
 		/// </summary>
-		public DateTime dtacq { get { DateTime c = new DateTime(1970, 1, 1, 0, 0, 0, 0); return c.AddSeconds((double)m._dtacq); } set { TimeSpan s = value - new DateTime(1970, 1, 1); m._dtacq = (UInt32)s.TotalSeconds; } }
+		public DateTime dtacq { get { DateTime c = new DateTime(1970, 1, 1, 0, 0, 0, 0); return c.AddSeconds(m._dtacq); } set { TimeSpan s = value - new DateTime(1970, 1, 1); m._dtacq = (UInt32)s.TotalSeconds; } }
 		public Int32 ultquan { get { return m._ultquan; } set { m._ultquan = value; } }
 		public float ultsconto { get { return m._ultsconto; } set { m._ultsconto = value; } }
 		public Int16 ultforn { get { return m._ultforn; } set { m._ultforn = value; } }
